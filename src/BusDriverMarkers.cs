@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// Bus stop marker. The bus has to stay inside the trigger for more than 3 seconds to complete the
+/// stop.
+/// </summary>
+public class BusDriverMarkers : MonoBehaviour {
+    public GameObject nextOne;
+    public BusDriverJob _BusDriverJob;
+    public Rigidbody otobus;
+    public GameObject AnimationCanvas;
+    public Animator animator;
+    private float sure;
+
+    private void OnTriggerEnter(Collider collider)
+    {
+        // Only slow arrivals, at magnitude 20 or below, start the stop animation.
+        if(otobus.GetComponent<Rigidbody>().velocity.magnitude <= 20)
+        {
+           otobus.velocity = new Vector3(0, 0, 0);
+            Time.timeScale = 0;
+            AnimationCanvas.SetActive(true);
+            animator.SetTrigger("OnMarkerEnter");
+            Time.timeScale = 1;
+        }
+
+    }
+    private void OnTriggerStay(Collider test)
+    {
+        // sure is reset only when a stop completes. Time spent inside at any speed adds up,
+        // including a partial stay before leaving.
+        sure += Time.deltaTime;
+        if (sure <= 3)
+        {
+            otobus.velocity = new Vector3(0, 0, 0);
+        }
+        else if (sure > 3)
+        {
+            sure = 0;
+            _BusDriverJob.arttır(PlayerPrefs.GetInt("BusDriverJobLevel"));
+            // Deactivating this marker and enabling nextOne chains the route one stop at a time.
+            gameObject.SetActive(false);
+            AnimationCanvas.SetActive(false);
+            nextOne.SetActive(true);
+
+        }
+    }
+    
+}
