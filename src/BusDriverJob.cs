@@ -22,9 +22,10 @@ public class BusDriverJob : MonoBehaviour
     {
 
         current++;
-        // Uses ==, so current has to start below max. It is never reset here.
+        // Uses ==, so current has to start below max. It starts again from 0 for the next job.
         if (current == max)
         {
+            current = 0;
             OnFinish(level);
         }
         
@@ -57,6 +58,8 @@ public class BusDriverJob : MonoBehaviour
         RaceStart1.SetActive(true);
         bus.SetActive(false);
         currentCar.SetActive(true);
+        // Clearing isBusy lets the job start markers open their menus again.
+        PlayerPrefs.SetInt("isBusy", 0);
     }
 
 }

@@ -23,6 +23,8 @@ public class CarChose : MonoBehaviour
         cam.aspect = 1.7777778f;
         // Values outside 0 to 3 activate no car.
         int cur = _PlayerInfo.returnCurretCar();
+        // The races know the cars by their old names, "1Car" for car 0.
+        PlayerPrefs.SetString("CurrentCar", (cur + 1) + "Car");
         if (cur == 0)
         {
             araba0.SetActive(true);

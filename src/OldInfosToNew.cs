@@ -3,6 +3,8 @@ using UnityEngine;
 public class OldInfosToNew : MonoBehaviour
 {
     string[] CarNames = { "1Car", "2Car", "3Car", "4Car" };
+    // The old keys name the cars in the order of PlayerInfo's flags.
+    string[] NewCarNames = { "firstcar", "secondcar", "thirdcar", "fourthcar" };
     public PlayerInfo _PlayerInfo;
     private void Start()
     {
@@ -14,8 +16,7 @@ public class OldInfosToNew : MonoBehaviour
             {
                 if (PlayerPrefs.GetInt(CarName) == 1)
                 {
-                    // Passes only the leading digit, e.g. "3Car" gives "3".
-                    _PlayerInfo.changeCarStatus(CarName.Substring(0, 1).ToString(), true);
+                    _PlayerInfo.changeCarStatus(NewCarNames[System.Array.IndexOf(CarNames, CarName)], true);
                 }
             }
             _PlayerInfo.CHANGE_MONEY(PlayerPrefs.GetInt("Money"));
