@@ -765,26 +765,26 @@ public static class Program
     }
 
     /// <summary>
-    /// Race 1 on "RaceStart1" in the city, after the player took the given car: two checkpoints
-    /// a lap, then the finish.
+    /// A race on "RaceStart" and its number in the city, after the player took the given car:
+    /// two checkpoints a lap, then the finish.
     /// </summary>
-    public static RaceFinish Race(int takenCar)
+    public static RaceFinish Race(int takenCar, int number)
     {
         PlayerInfo saved = Player();
         saved.currentcar = takenCar;
         saved.SavePlayer();
         saved.gameObject.SetActive(false);
         CarChose city = City();
-        GameObject player = city.araba0;
+        GameObject player = new[] { city.araba0, city.araba1, city.araba2, city.araba3 }[takenCar];
         Collider opponent = Vehicle("RaceCar1", false);
         ArabaButonlar buttons = GearButtons();
         GameObject destroys = Obj("RaceDestroys", false);
         CheckpointMain[] sets = { Add<CheckpointMain>("Checkpoint1", parent: destroys), Add<CheckpointMain>("Checkpoint2", false), Add<CheckpointMain>("Checkpoint3", false) };
         sets[0].checkpointammount = 2;
-        RaceStart start = Add<RaceStart>("RaceStart1");
-        start.racenumber = 1;
+        RaceStart start = Add<RaceStart>("RaceStart" + number);
+        start.racenumber = number;
         start.RaceCar = opponent.gameObject;
-        start.raceplayer = new[] { city.araba1, player };
+        start.raceplayer = new[] { city.araba1, city.araba0 };
         start.RaceUI = Obj("RaceUI", false);
         start.racespawn = Obj("racespawn");
         start.racespawn.transform.position = new Vector3(300, 5, 120);
@@ -826,7 +826,7 @@ public static class Program
         finish.WinText = Label("WinText");
         finish.AcceptionMarker = start.gameObject;
         finish.LapTimer = timer.gameObject;
-        finish.racenumber = 1;
+        finish.racenumber = number;
         finish.RaceDestroys = destroys;
         finish._LapTimer = timer;
         Checkpoint[] checkpoints = { Add<Checkpoint>("RaceCheckpoint1", parent: destroys), Add<Checkpoint>("RaceCheckpoint2", false, destroys) };
@@ -865,20 +865,20 @@ public static class Program
 
     public static void RaceJob()
     {
-        RaceFinish finish = Race(1);
+        RaceFinish finish = Race(1, 1);
         RaceStart start = finish.RaceStartScript.GetComponent<RaceStart>();
         Enter(start.gameObject, finish.RaceCar.GetComponent<Collider>());
         Show("car 1 taken, entering race 1", $"\"{TextOf(start.WarningText)}\", RaceUI {Shown(start.RaceUI)}, isBusy {PlayerPrefs.GetInt("isBusy")}");
-        foreach (bool win in new[] { true, false })
+        foreach (var (number, taken, win) in new[] { (1, 0, true), (2, 1, true), (3, 1, true), (1, 0, false) })
         {
             EngineLoop.Reset();
-            finish = Race(0);
+            finish = Race(taken, number);
             start = finish.RaceStartScript.GetComponent<RaceStart>();
             PlayerInfo player = finish._PlayerInfo;
             Collider car = finish.RaceCar.GetComponent<Collider>();
             CheckpointMain set = finish.checkpointscript.GetComponent<CheckpointMain>();
             Enter(start.gameObject, car);
-            Show("car 0 taken, entering race 1", $"CurrentCar {PlayerPrefs.GetString("CurrentCar")}, RaceUI {Shown(start.RaceUI)}, isBusy {PlayerPrefs.GetInt("isBusy")}");
+            Show($"car {taken} taken, entering race {number}", $"CurrentCar {PlayerPrefs.GetString("CurrentCar")}, RaceUI {Shown(start.RaceUI)}, isBusy {PlayerPrefs.GetInt("isBusy")}");
             string countdown = Countdown(start);
             Show("RaceAccept", $"race objects {Shown(start.RaceDestroys)}, opponent {Shown(start.RaceCar)}, car at {finish.RaceCar.transform.position}, gear {start._arababutonlar.gear}, countdown {countdown}");
             Seconds(2);

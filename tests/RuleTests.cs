@@ -155,7 +155,7 @@ public class RuleTests
     [Fact]
     public void CountdownStepsAndFinishBeforeALapWinsNothing()
     {
-        RaceFinish finish = Program.Race(0);
+        RaceFinish finish = Program.Race(0, 1);
         RaceStart start = finish.RaceStartScript.GetComponent<RaceStart>();
         finish.checkpointscript.GetComponent<CheckpointMain>().checkpointammount = 3;
         start.RaceAccept();
