@@ -37,16 +37,22 @@ public static class Program
         foreach (var (name, run) in chosen)
         {
             Console.WriteLine("== " + name);
-            EngineLoop.Reset();
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-example", name);
-            if (Directory.Exists(folder))
-            {
-                Directory.Delete(folder, true);
-            }
-            Application.persistentDataPath = folder;
+            FreshStart(name);
             run();
         }
         return 0;
+    }
+
+    /// <summary>Drops every object and gives the save an emptied folder of that name.</summary>
+    public static void FreshStart(string name)
+    {
+        EngineLoop.Reset();
+        string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-example", name);
+        if (Directory.Exists(folder))
+        {
+            Directory.Delete(folder, true);
+        }
+        Application.persistentDataPath = folder;
     }
 
     // Helpers that several jobs share.

@@ -12,8 +12,7 @@ public class RuleTests
 {
     public RuleTests()
     {
-        EngineLoop.Reset();
-        Application.persistentDataPath = Directory.CreateTempSubdirectory("game-test").FullName;
+        Program.FreshStart("rule-tests");
     }
 
     [Fact]
