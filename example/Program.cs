@@ -923,8 +923,9 @@ public static class Program
         Show("cubes found", $"{respawn.CubesList.Count}, cube 1 {Shown(respawn.CubesList[0].gameObject)}");
         car.transform.position = new Vector3(190, 3, 20);
         car.GetComponent<Rigidbody>().velocity = new Vector3(4, 0, 1);
+        car.transform.rotation = Quaternion.Euler(0, 30, 90);
         respawn.Respawn();
-        Show("Respawn from (190, 3, 20)", $"car at {car.transform.position}, velocity {car.GetComponent<Rigidbody>().velocity}, button {Shown(respawn.RespawnButton)}, counter {TmpOf(respawn.RespawnCounter)}");
+        Show("Respawn from (190, 3, 20) on its side", $"car at {car.transform.position}, velocity {car.GetComponent<Rigidbody>().velocity}, euler {car.transform.eulerAngles}, button {Shown(respawn.RespawnButton)}, counter {TmpOf(respawn.RespawnCounter)}");
         foreach (float seconds in new[] { 1, 10, 17.9f, 0.2f })
         {
             Seconds(seconds);

@@ -61,8 +61,9 @@ public class ArabaButonlar : MonoBehaviour
         EngineRpm = PlayerPrefs.GetFloat("EngineRpm");
         if (Auto == true)
         {
-            // Shifts up above 6200 rpm and down below 3000. At most one shift happens per frame.
-            if(EngineRpm > 6200 && gear < 5)
+            // Shifts up above 6200 rpm and down below 3000, in the forward gears only, so reverse
+            // stays. At most one shift happens per frame.
+            if(EngineRpm > 6200 && gear > 0 && gear < 5)
             {
             
                     gear++;

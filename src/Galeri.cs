@@ -129,6 +129,7 @@ public class Galeri : MonoBehaviour
     public void BuyCar()
     {
         _PlayerInfo.CHANGE_MONEY(-CarCosts[a]);
+        money = _PlayerInfo.returnMoney();
         _PlayerInfo.changeCarStatus(CarNames[a], true);
         BuyButton.SetActive(false);
         _PlayerInfo.SavePlayer();

@@ -28,7 +28,8 @@ public class LanguageSystemIG : MonoBehaviour
             RaceLapTime.GetComponent<Text>().text = "Sure";
             BusDriverDescription.GetComponent<TextMeshProUGUI>().text = "Otobus soforu ariyoruz! Oduller: 105XP, 200$";
             BusDriverDescription2.GetComponent<TextMeshProUGUI>().text = "Otobus soforu ariyoruz! Oduller: 130XP 300$";
-            Race1Description.GetComponent<TextMeshProUGUI>().text = "Beni yenebilir misin? Oduller: 130XP 350$";
+            Race1Description.GetComponent<TextMeshProUGUI>().text = "Beni yenebilir misin?";
+            Race2Description.GetComponent<TextMeshProUGUI>().text = "Beni yenebilir misin? Oduller: 130XP 350$";
             Race3Description.GetComponent<TextMeshProUGUI>().text = "Beni yenebilir misin? Oduller: 150XP 350$";
             RubAmmount.GetComponent<Text>().text = "Toplanan cop:";
             RubOffer.GetComponent<TextMeshProUGUI>().text = "Copcu ariyoruz! Cop basina 20$ ve 5XP(Odulleri almak için copleri geri getir)";

@@ -68,9 +68,9 @@ public class LapTimer : MonoBehaviour
     
         
 
-        if(salise < 9)
+        if(salise < 10)
         {
-             Salise.GetComponent<Text>().text = "0" + salise.ToString("F0");
+             Salise.GetComponent<Text>().text = "0" + ((int)salise).ToString();
         }
         else
         {

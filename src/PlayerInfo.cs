@@ -14,7 +14,7 @@ public class PlayerInfo : MonoBehaviour
     private float time;
     /// <summary>
     /// XP needed to leave each zero-based level. At level 0, 100 XP moves the player to displayed
-    /// level 2.
+    /// level 2. Level 14, past the last entry, is the top: the bar measures it against the last.
     /// </summary>
     int[] levelmax = new int[] {  100,300,500,750,1000,1250,1500,1750,2000,2500,3000,3500,4000,5000 };
 	public bool firstcar  = true;
@@ -76,7 +76,7 @@ public class PlayerInfo : MonoBehaviour
         MoneyText.GetComponent<TMPro.TextMeshProUGUI>().text ="$" + money.ToString("F0");
 
         
-        levelLenght = levelmax[level];
+        levelLenght = levelmax[Mathf.Min(level, levelmax.Length - 1)];
         
         
         // level is zero-based, so level 0 is shown as 1.
@@ -84,7 +84,7 @@ public class PlayerInfo : MonoBehaviour
 
         // At most one level-up per frame, and surplus XP carries over. For example, 350 XP at
         // level 0 becomes level 1 with 250 XP.
-        if ( xp >= levelmax[level] )
+        if ( level < levelmax.Length && xp >= levelmax[level] )
         { 
             LEVEL_UP();
                     // Checked after LEVEL_UP has raised level, so level 1 here means displayed

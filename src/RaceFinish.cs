@@ -82,8 +82,12 @@ public class RaceFinish : MonoBehaviour
             script.RaceCar.SetActive(false);
             gameObject.SetActive(false);
         }
+        else
+        {
+            return;
+        }
         
-        // Runs for any collider that enters. It resets the timer and checkpoints, hides the race
+        // Runs after a win or a loss. It resets the timer and checkpoints, hides the race
         // objects, shows the entry marker again, and clears isBusy so a new race can be joined.
         _LapTimer.ResetSettings();
         RaceDestroys.SetActive(false);

@@ -23,7 +23,8 @@ public class RaceUpdate : MonoBehaviour
 
            sayar -= Time.deltaTime;
            // Convert.ToInt32 rounds to nearest, so 3 shows until 2.5 and "Start" shows from 0.5 to
-           // -0.5. At -1 the counter hides and this object disables itself, releasing the cars.
+           // -0.5. At -1 the counter hides, starts again from 3 for the next race, and this object
+           // disables itself, releasing the cars.
            sayar1 = System.Convert.ToInt32(sayar);
        
         Sayac.GetComponent<Text>().text = sayar1.ToString();
@@ -35,6 +36,7 @@ public class RaceUpdate : MonoBehaviour
         else if(sayar1 == -1 )
         {
             Sayac.SetActive(false);
+            sayar = 3f;
             laptimer.SetActive(true);
             gameObject.SetActive(false);
         }

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using TMPro;
 
 /// <summary>
-/// Moves the active vehicle to the nearest respawn cube. The manual respawn then has a 29-second
-/// cooldown.
+/// Moves the active vehicle to the nearest respawn cube. The manual respawn also sets it upright,
+/// keeping its heading, and then has a 29-second cooldown.
 /// </summary>
 public class RespawnSystem : MonoBehaviour
 {
@@ -90,12 +90,12 @@ public class RespawnSystem : MonoBehaviour
         sayar = 29;
         savesure = 0;
         RespawnCounter.GetComponent<TextMeshProUGUI>().text = 29.ToString();
-        float rotY = target.transform.rotation.y;
+        float rotY = target.transform.eulerAngles.y;
         // Needs at least one cube. Otherwise GetClosestEnemy returns null and this line throws.
         target.position = GetClosestEnemy(CubesList).position;
         target.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
         target.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
-        target.transform.rotation = new Quaternion(target.transform.rotation.x, rotY, target.transform.rotation.z, target.transform.rotation.w);
+        target.transform.rotation = Quaternion.Euler(0, rotY, 0);
 
         isRespawn = true;
         

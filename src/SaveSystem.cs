@@ -32,7 +32,7 @@ public static class SaveSystem
             // The binder lets only PlayerData be rebuilt from the file. Any other type name throws
             // SerializationException.
             formatter.Binder = new PlayerDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             // The `as` cast gives null when the object is not PlayerData. Callers treat null as
             // "no save".

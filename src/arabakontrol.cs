@@ -146,7 +146,8 @@ public class arabakontrol : MonoBehaviour
 
     /// <summary>
     /// Right is evaluated first and left second. Both share velocity and write the same colliders,
-    /// so the left branch's result wins the frame.
+    /// so with both held the left branch's result wins the frame. The wheels return toward 0 only
+    /// while neither is held.
     /// </summary>
     void SteeringButton()
     {
@@ -161,7 +162,7 @@ public class arabakontrol : MonoBehaviour
             }
 
         }
-        else if (sagbuton == false)
+        else if (solbuton == false)
         {
             float Steersmooth = Collider[0].steerAngle;
             steerang1 = Mathf.SmoothDamp(Steersmooth, 0, ref velocity, 0.4f);
@@ -181,7 +182,7 @@ public class arabakontrol : MonoBehaviour
                 Collider[i].steerAngle = steerang1;
             }
         }
-        else if (solbuton == false)
+        else if (sagbuton == false)
         {
             float Steersmooth = Collider[0].steerAngle;
             steerang1 = Mathf.SmoothDamp(Steersmooth, 0, ref velocity, 0.4f);

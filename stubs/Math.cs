@@ -132,6 +132,7 @@ namespace UnityEngine
         public const float Rad2Deg = 180 / MathF.PI;
 
         public static int Abs(int value) => Math.Abs(value);
+        public static int Min(int a, int b) => Math.Min(a, b);
         public static float Abs(float value) => MathF.Abs(value);
         public static float Sqrt(float value) => MathF.Sqrt(value);
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);

@@ -36,7 +36,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void LevelUpTakesOneLevelAFrameAndCarriesTheSurplusOver()
+    public void LevelUpTakesOneLevelAFrameAndCarriesTheSurplusOverUpToTheTopLevel()
     {
         PlayerInfo player = Program.Player();
         List<(int, int)> seen = new List<(int, int)>();
@@ -47,6 +47,10 @@ public class RuleTests
             seen.Add((player.level, player.xp));
         }
         Assert.Equal(new[] { (0, 99), (1, 900), (2, 600), (3, 100), (3, 100) }, seen);
+        player.level = 13;
+        player.ADD_XP(9900);
+        Program.Frames(3);
+        Assert.Equal((14, 5000, "15"), (player.level, player.xp, Program.TmpOf(player.levelText)));
     }
 
     [Fact]
@@ -62,6 +66,18 @@ public class RuleTests
         player.CHANGE_MONEY(45);
         Assert.Equal((Color)new Color32(133, 187, 101, 255), player.MoneyChangeTextx.color);
         Assert.Equal((15, "OnMoneyChange"), (player.money, player.MoneyAnimation.lastTrigger));
+    }
+
+    [Fact]
+    public void ShowroomLocksTheNextCarByTheMoneyLeftAfterABuy()
+    {
+        Galeri galeri = Program.Showroom(4, 1000);
+        galeri.Right_Click();
+        Program.Frames(1);
+        galeri.BuyCar();
+        galeri.Right_Click();
+        Program.Frames(1);
+        Assert.Equal((500, "hidden"), (galeri._PlayerInfo.money, Program.Shown(galeri.BuyButton)));
     }
 
     [Theory]
@@ -91,7 +107,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void AutomaticShiftsUpOver6200AndDownUnder3000()
+    public void AutomaticShiftsUpOver6200AndDownUnder3000AndNeverOutOfReverse()
     {
         PlayerPrefs.SetString("TransmissionType", "Auto");
         ArabaButonlar buttons = Program.GearButtons();
@@ -103,6 +119,10 @@ public class RuleTests
             gears.Add(buttons.gear);
         }
         Assert.Equal(new[] { 1, 2, 3, 4, 5, 5, 5, 4, 3, 2, 1, 1 }, gears);
+        buttons.AutoDpress();
+        PlayerPrefs.SetFloat("EngineRpm", 7000);
+        Program.Frames(2);
+        Assert.Equal(-1, buttons.gear);
     }
 
     [Fact]
@@ -152,7 +172,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void CountdownStepsAndFinishBeforeALapWinsNothing()
+    public void CountdownStepsFinishBeforeALapGoesOnAndTheNextRaceCountsDownAgain()
     {
         RaceFinish finish = Program.Race(0, 1);
         RaceStart start = finish.RaceStartScript.GetComponent<RaceStart>();
@@ -172,6 +192,10 @@ public class RuleTests
             Program.Seconds(1);
         }
         Program.Enter(finish.gameObject, car);
-        Assert.Equal((false, 0, 0), (finish.WinUI.activeSelf, finish._PlayerInfo.money, finish.checkpointscript.GetComponent<CheckpointMain>().checkpoint()));
+        Assert.Equal((false, 0, 2, true), (finish.WinUI.activeSelf, finish._PlayerInfo.money, finish.checkpointscript.GetComponent<CheckpointMain>().checkpoint(), finish.gameObject.activeSelf));
+        Program.Enter(finish.gameObject, finish.racer.GetComponent<Collider>());
+        Program.Enter(start.gameObject, car);
+        Assert.Equal("3, 2, 1, Start, hidden", Program.Countdown(start));
+        finish._LapTimer.ResetSettings(); // its counters are static: zero for the race job
     }
 }
