@@ -27,8 +27,7 @@ public class BusDriverMarkers : MonoBehaviour {
     }
     private void OnTriggerStay(Collider test)
     {
-        // sure is reset only when a stop completes. Time spent inside at any speed adds up,
-        // including a partial stay before leaving.
+        // sure is reset when a stop completes or the bus leaves. Time spent inside at any speed adds up.
         sure += Time.deltaTime;
         if (sure <= 3)
         {
@@ -44,6 +43,10 @@ public class BusDriverMarkers : MonoBehaviour {
             nextOne.SetActive(true);
 
         }
+    }
+    private void OnTriggerExit(Collider test)
+    {
+        sure = 0;
     }
     
 }

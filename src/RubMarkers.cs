@@ -59,4 +59,9 @@ public class RubMarkers : MonoBehaviour
         }
     }
 
+    void OnTriggerExit(Collider test)
+    {
+        sure = 0;
+    }
+
  }
