@@ -25,7 +25,7 @@ public class BusDriverMarkers : MonoBehaviour {
         }
 
     }
-    private void OnTriggerStay(Collider test)
+    private void OnTriggerStay(Collider other)
     {
         // sure is reset when a stop completes or the bus leaves. Time spent inside at any speed adds up.
         sure += Time.deltaTime;
@@ -44,7 +44,7 @@ public class BusDriverMarkers : MonoBehaviour {
 
         }
     }
-    private void OnTriggerExit(Collider test)
+    private void OnTriggerExit(Collider other)
     {
         sure = 0;
     }

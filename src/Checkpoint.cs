@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Checkpoint : MonoBehaviour
 {
-    CheckpointMain scriptname;
+    CheckpointMain checkpointMain;
     public GameObject araba;
     public GameObject arabaai;
     public GameObject finish;
@@ -20,11 +20,11 @@ public class Checkpoint : MonoBehaviour
     void Start()
     {
         // Whichever checkpoint set is active decides which counter this trigger advances. If
-        // neither is active, scriptname stays null.
+        // neither is active, checkpointMain stays null.
         if(Checkpoint1.activeSelf ==true){
-            scriptname = Checkpoint1.GetComponent<CheckpointMain>();
+            checkpointMain = Checkpoint1.GetComponent<CheckpointMain>();
         }else if(Checkpoint2.activeSelf ==true){
-            scriptname = Checkpoint2.GetComponent<CheckpointMain>();
+            checkpointMain = Checkpoint2.GetComponent<CheckpointMain>();
         }
     }
 
@@ -37,7 +37,7 @@ public class Checkpoint : MonoBehaviour
         // Only the player car's MeshCollider counts here; every other collider is ignored.
         if(other == araba.GetComponent<MeshCollider>())
         {
-            scriptname.checkPointArttır();
+            checkpointMain.checkPointArttır();
             gameObject.SetActive(false);
             NextMarker.SetActive(true);
 

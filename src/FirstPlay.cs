@@ -29,9 +29,9 @@ public class FirstPlay : MonoBehaviour {
     /// <summary>
     /// Marks setup as finished, so the button preference has to be set before this call.
     /// </summary>
-    public void FirstPlayScreenTransmissionType(string typeA)
+    public void FirstPlayScreenTransmissionType(string type)
     {
-        PlayerPrefs.SetString("TransmissionType", typeA);
+        PlayerPrefs.SetString("TransmissionType", type);
         PlayerPrefs.SetInt("isFirstPlay",1);
     }
 }

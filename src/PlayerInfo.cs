@@ -36,12 +36,12 @@ public class PlayerInfo : MonoBehaviour
     /// <summary>
     /// Maps the four car names to their flags. Any other name counts as not owned.
     /// </summary>
-    public bool isOwned(string abcd){
+    public bool isOwned(string carname){
 		
-		if(abcd=="firstcar"){ return firstcar;}
-        else if(abcd=="secondcar"){return secondcar;}
-        else if(abcd=="thirdcar"){return thirdcar;}
-        else if(abcd=="fourthcar"){return fourthcar;}
+		if(carname=="firstcar"){ return firstcar;}
+        else if(carname=="secondcar"){return secondcar;}
+        else if(carname=="thirdcar"){return thirdcar;}
+        else if(carname=="fourthcar"){return fourthcar;}
         else{return false;}
 	}
 
@@ -52,8 +52,8 @@ public class PlayerInfo : MonoBehaviour
         else if(carname=="fourthcar"){fourthcar = status;}
     }  
 
-    public void setCurrentCar(int abc){
-        currentcar = abc;
+    public void setCurrentCar(int car){
+        currentcar = car;
         SavePlayer();
     } 
     public int returnCurretCar(){return currentcar;}

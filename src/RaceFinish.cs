@@ -9,7 +9,7 @@ using GooglePlayGames;
 public class RaceFinish : MonoBehaviour
 {
     public GameObject RaceStartScript;
-    private RaceStart script;
+    private RaceStart raceStart;
     public PlayerInfo _PlayerInfo;
     private CheckpointMain checkpoint;
     public GameObject checkpointscript;
@@ -28,7 +28,7 @@ public class RaceFinish : MonoBehaviour
 
     void Start()
     {
-        script = RaceStartScript.GetComponent<RaceStart>();
+        raceStart = RaceStartScript.GetComponent<RaceStart>();
         checkpoint = checkpointscript.GetComponent<CheckpointMain>();
     }
 
@@ -41,8 +41,8 @@ public class RaceFinish : MonoBehaviour
 
 
             WinUI.SetActive(true);
-            script.RaceCar.SetActive(false);
-            script.raceplayer[0].GetComponent<Rigidbody>().velocity = new Vector3 (0,0,0);
+            raceStart.RaceCar.SetActive(false);
+            raceStart.raceplayer[0].GetComponent<Rigidbody>().velocity = new Vector3 (0,0,0);
             // Rewards: race 1 pays 101 XP and $250, race 2 pays 130 XP and $350, race 3 pays 150
             // XP and $350. Achievements and scores are sent only when signed in.
             if(racenumber == 1){
@@ -79,7 +79,7 @@ public class RaceFinish : MonoBehaviour
         else if(other == racer.GetComponent<MeshCollider>())
         {
             LoseUI.SetActive(true);
-            script.RaceCar.SetActive(false);
+            raceStart.RaceCar.SetActive(false);
             gameObject.SetActive(false);
         }
         else

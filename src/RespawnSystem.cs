@@ -91,8 +91,8 @@ public class RespawnSystem : MonoBehaviour
         savesure = 0;
         RespawnCounter.GetComponent<TextMeshProUGUI>().text = 29.ToString();
         float rotY = target.transform.eulerAngles.y;
-        // Needs at least one cube. Otherwise GetClosestEnemy returns null and this line throws.
-        target.position = GetClosestEnemy(CubesList).position;
+        // Needs at least one cube. Otherwise GetClosestCube returns null and this line throws.
+        target.position = GetClosestCube(CubesList).position;
         target.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
         target.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
         target.transform.rotation = Quaternion.Euler(0, rotY, 0);
@@ -105,11 +105,11 @@ public class RespawnSystem : MonoBehaviour
     /// </summary>
     public void WaterRespawn()
     {
-            target.position = GetClosestEnemy(CubesList).position;
+            target.position = GetClosestCube(CubesList).position;
             target.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
             target.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
     }
-        Transform GetClosestEnemy(List<Transform> cubes)
+        Transform GetClosestCube(List<Transform> cubes)
         {
             Transform tMin = null;
             float minDist = Mathf.Infinity;

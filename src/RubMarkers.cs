@@ -34,7 +34,7 @@ public class RubMarkers : MonoBehaviour
         
     }
 
-    void OnTriggerStay(Collider test)
+    void OnTriggerStay(Collider other)
     {
         sure += Time.deltaTime;  
         if (sure <= 3)
@@ -59,7 +59,7 @@ public class RubMarkers : MonoBehaviour
         }
     }
 
-    void OnTriggerExit(Collider test)
+    void OnTriggerExit(Collider other)
     {
         sure = 0;
     }

@@ -55,7 +55,7 @@ public class arabakontrol : MonoBehaviour
     public GameObject butonlar;
     public GameObject direksiyon;
     
-    ArabaButonlar scriptname;
+    ArabaButonlar arabaButonlar;
     SteeringWheel steering;
     #endregion
     #region Araba Genel
@@ -66,7 +66,7 @@ public class arabakontrol : MonoBehaviour
     void Start()
     {
         // An object named "Arabalar" must exist and carry both ArabaButonlar and SteeringWheel.
-        scriptname = GameObject.Find("Arabalar").GetComponent<ArabaButonlar>();
+        arabaButonlar = GameObject.Find("Arabalar").GetComponent<ArabaButonlar>();
         steering = GameObject.Find("Arabalar").GetComponent<SteeringWheel>();
 
         // With any other preference value, steertype keeps its inspector value.
@@ -236,11 +236,11 @@ public class arabakontrol : MonoBehaviour
         PlayerPrefs.SetFloat("EngineRpm", EngineRpm);
         if (CarControlUI.activeSelf)
         {
-            gazbuton = scriptname.gazbuton;
-            frenbuton = scriptname.frenbuton;
-            sagbuton = scriptname.sagbuton;
-            solbuton = scriptname.solbuton;
-            gear = scriptname.gear;
+            gazbuton = arabaButonlar.gazbuton;
+            frenbuton = arabaButonlar.frenbuton;
+            sagbuton = arabaButonlar.sagbuton;
+            solbuton = arabaButonlar.solbuton;
+            gear = arabaButonlar.gear;
             ApplyLocalPos();
             Speedo();
 
