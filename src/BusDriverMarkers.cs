@@ -15,7 +15,7 @@ public class BusDriverMarkers : MonoBehaviour {
     private void OnTriggerEnter(Collider collider)
     {
         // Only slow arrivals, at magnitude 20 or below, start the stop animation.
-        if(otobus.GetComponent<Rigidbody>().velocity.magnitude <= 20)
+        if(otobus.velocity.magnitude <= 20)
         {
            otobus.velocity = new Vector3(0, 0, 0);
             Time.timeScale = 0;

@@ -67,12 +67,12 @@ public class CreateLights : MonoBehaviour
         foreach (Transform i in MountainLighterList)
         {
             // Mountain lights stay unparented at the marker's world position.
-            GameObject lightinstantiate = Instantiate(mainLight, new Vector3(i.position.x, i.position.y, i.position.z), Quaternion.identity);
+            GameObject lightinstantiate = Instantiate(mainLight, i.position, Quaternion.identity);
             Allthelights.Add(lightinstantiate.GetComponent<Light>());
         }
         foreach (Transform i in CityLighterList)
         {
-            GameObject lightinstantiate = Instantiate(cityLightMain, new Vector3(i.position.x, i.position.y, i.position.z), Quaternion.identity);
+            GameObject lightinstantiate = Instantiate(cityLightMain, i.position, Quaternion.identity);
             lightinstantiate.name = "cityLight_a";
             // SetParent keeps the world pose, so the identity rotation survives. The local offset
             // below is then measured in the lamp's own axes and scale.
@@ -83,7 +83,7 @@ public class CreateLights : MonoBehaviour
         }
         foreach (Transform i in CityLighterList1)
         {
-            GameObject lightinstantiate = Instantiate(cityLightMain, new Vector3(i.position.x, i.position.y, i.position.z), Quaternion.identity);
+            GameObject lightinstantiate = Instantiate(cityLightMain, i.position, Quaternion.identity);
             lightinstantiate.name = "cityLight_a";
             lightinstantiate.transform.SetParent(i);
             lightinstantiate.transform.parent = i;
@@ -92,7 +92,7 @@ public class CreateLights : MonoBehaviour
         }
         foreach (Transform i in CityLighterList2)
         {
-            GameObject lightinstantiate = Instantiate(cityLightMain, new Vector3(i.position.x, i.position.y, i.position.z), Quaternion.identity);
+            GameObject lightinstantiate = Instantiate(cityLightMain, i.position, Quaternion.identity);
             lightinstantiate.name = "cityLight_a";
             lightinstantiate.transform.SetParent(i);
             lightinstantiate.transform.parent = i;
@@ -101,7 +101,7 @@ public class CreateLights : MonoBehaviour
         }
         foreach (Transform i in PropsLighterList)
         {
-            GameObject lightinstantiate = Instantiate(propsLightMain, new Vector3(i.position.x, i.position.y, i.position.z), Quaternion.identity);
+            GameObject lightinstantiate = Instantiate(propsLightMain, i.position, Quaternion.identity);
             lightinstantiate.name = "Props_Buoy";
             lightinstantiate.transform.SetParent(i);
             lightinstantiate.transform.parent = i;
@@ -110,7 +110,7 @@ public class CreateLights : MonoBehaviour
         }
         foreach (Transform i in MapLighterList)
         {
-            GameObject lightinstantiate = Instantiate(mapLightMain, new Vector3(i.position.x, i.position.y, i.position.z), Quaternion.identity);
+            GameObject lightinstantiate = Instantiate(mapLightMain, i.position, Quaternion.identity);
             lightinstantiate.name = "mapLight_a";
             lightinstantiate.transform.SetParent(i);
             lightinstantiate.transform.parent = i;

@@ -107,7 +107,7 @@ public class PlayerInfo : MonoBehaviour
         // levelLenght is a float, so this is not integer division. 150 XP of 300 gives 50.
         float increaseSpeed = xp / levelLenght * 100;
         levelbar.GetComponent<Slider>().value = increaseSpeed;
-        levelbartext.GetComponent<TMPro.TextMeshProUGUI>().text = ( (xp).ToString("F0") ) +"/"+ levelLenght.ToString("F0");
+        levelbartext.GetComponent<TMPro.TextMeshProUGUI>().text = xp.ToString("F0") +"/"+ levelLenght.ToString("F0");
 
 
         }

@@ -110,8 +110,7 @@ public class RubJobStartingMarker : MonoBehaviour
         Rub.SetActive(true);
         Vector3 ctr = SpawnPoint.transform.position;
         Rub.transform.position = ctr;
-        Quaternion rot = Quaternion.Euler(0f, 0f, 0f);
-        Rub.transform.rotation = rot;
+        Rub.transform.rotation = Quaternion.identity;
         // Clears leftover motion so the truck does not keep momentum from its last run.
         Rub.GetComponent<Rigidbody>().velocity = new Vector3(0, 0f, 0f);
         Rub.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0f, 0f);

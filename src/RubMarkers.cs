@@ -22,7 +22,7 @@ public class RubMarkers : MonoBehaviour
     {
         
         // Setting timeScale to 0 and back to 1 in the same call leaves time running normally.
-        if (rub.GetComponent<Rigidbody>().velocity.magnitude <= 20)
+        if (rub.velocity.magnitude <= 20)
         {
             rub.velocity = new Vector3(0, 0, 0);
             Time.timeScale = 0;

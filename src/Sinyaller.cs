@@ -79,7 +79,6 @@ public class Sinyaller : MonoBehaviour {
 		bekleme = bekleme + 10 * Time.deltaTime;
 		if (SagSinyalKomut) {
 			bekleme = bekleme + 10 * Time.deltaTime;
-			int g = System.Convert.ToInt32 (bekleme);
 			if (bekleme % 20 <= 10) {
 				SagMaterial.EnableKeyword ("_EMISSION");
 
@@ -92,7 +91,6 @@ public class Sinyaller : MonoBehaviour {
 
 		if (SolSinyalKomut) {
 			bekleme = bekleme + 10 * Time.deltaTime;
-			int g = System.Convert.ToInt32 (bekleme);
 			if (bekleme % 20 <= 10) {
 				SolMaterial.EnableKeyword ("_EMISSION");
 

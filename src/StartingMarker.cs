@@ -62,12 +62,9 @@ public class StartingMarker : MonoBehaviour
 
 
         otobus.SetActive(true);
-        Vector3 ctr = otobus.transform.position;
-        ctr = SpawnPoint.transform.position;
-        otobus.transform.position = ctr;
+        otobus.transform.position = SpawnPoint.transform.position;
         // Fixed spawn orientation for the bus.
-        Quaternion rot = Quaternion.Euler(-0.758f, -96.536f, 4.985f);
-        otobus.transform.rotation = rot;
+        otobus.transform.rotation = Quaternion.Euler(-0.758f, -96.536f, 4.985f);
         otobus.GetComponent<Rigidbody>().velocity = new Vector3(0, 0f, 0f);
         JobSelectionUI.SetActive(false);
 

@@ -32,13 +32,13 @@ public class TimeSystem : MonoBehaviour
     void Update()
     {
         // These read last frame's values, so the display lags one frame.
-        int saat = ((int)this.saat);
-        int dakika = ((int)(this.dakika));
+        int saat = (int)this.saat;
+        int dakika = (int)this.dakika;
         mesafe = Vector3.Distance(sunStart,sun.transform.position);
         // The chord between the sun's start and current position gives the swept angle by the law
         // of cosines, cos α = 1 − d²/(2r²), converted to degrees. r must match the orbit radius,
         // and d above 2r gives NaN.
-        alfa = Math.Acos((((1.0 - mesafe * mesafe / (2 * r * r)))))*57.29577951308232;
+        alfa = Math.Acos(1.0 - mesafe * mesafe / (2 * r * r))*57.29577951308232;
 
         // Acos covers only 0–180°, so the second half of the orbit reads 360 − α. The flag flips
         // above 179° and back below 1°.
