@@ -17,7 +17,7 @@ public class BusDriverMarkers : MonoBehaviour {
         // Only slow arrivals, at magnitude 20 or below, start the stop animation.
         if(otobus.velocity.magnitude <= 20)
         {
-           otobus.velocity = new Vector3(0, 0, 0);
+           otobus.velocity = Vector3.zero;
             Time.timeScale = 0;
             AnimationCanvas.SetActive(true);
             animator.SetTrigger("OnMarkerEnter");
@@ -31,7 +31,7 @@ public class BusDriverMarkers : MonoBehaviour {
         sure += Time.deltaTime;
         if (sure <= 3)
         {
-            otobus.velocity = new Vector3(0, 0, 0);
+            otobus.velocity = Vector3.zero;
         }
         else if (sure > 3)
         {

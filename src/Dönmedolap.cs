@@ -18,7 +18,7 @@ public class Dönmedolap : MonoBehaviour
         // the order FindGameObjectsWithTag returns them in.
         for(int i = 0; i < 12; i++)
         {
-            sandalye[i].transform.RotateAround(sandalyeA[i].transform.position, new Vector3(1, 0, 0), -5f * Time.deltaTime);
+            sandalye[i].transform.RotateAround(sandalyeA[i].transform.position, Vector3.right, -5f * Time.deltaTime);
         }
 
 

@@ -42,7 +42,7 @@ public class RaceFinish : MonoBehaviour
 
             WinUI.SetActive(true);
             raceStart.RaceCar.SetActive(false);
-            raceStart.raceplayer[0].GetComponent<Rigidbody>().velocity = new Vector3 (0,0,0);
+            raceStart.raceplayer[0].GetComponent<Rigidbody>().velocity = Vector3.zero;
             // Rewards: race 1 pays 101 XP and $250, race 2 pays 130 XP and $350, race 3 pays 150
             // XP and $350. Achievements and scores are sent only when signed in.
             if(racenumber == 1){

@@ -45,8 +45,8 @@ public class RaceStart : MonoBehaviour
        raceplayer[aracsecici].transform.position= racespawn.transform.position;
        // Velocities are cleared after the teleport so the car does not carry momentum into the
        // spawn point.
-       raceplayer[aracsecici].GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
-       raceplayer[aracsecici].GetComponent<Rigidbody>().angularVelocity = new Vector3(0,0,0);
+       raceplayer[aracsecici].GetComponent<Rigidbody>().velocity = Vector3.zero;
+       raceplayer[aracsecici].GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
        AcceptionMarker.SetActive(false);
        raceupdate.SetActive(true);
        _arababutonlar.SetGear(1);

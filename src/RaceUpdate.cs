@@ -17,9 +17,9 @@ public class RaceUpdate : MonoBehaviour
     void Update()
     {
         
-        RaceCar.GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
-        raceplayer[0].GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
-        raceplayer[1].GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);
+        RaceCar.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        raceplayer[0].GetComponent<Rigidbody>().velocity = Vector3.zero;
+        raceplayer[1].GetComponent<Rigidbody>().velocity = Vector3.zero;
 
            sayar -= Time.deltaTime;
            // Convert.ToInt32 rounds to nearest, so 3 shows until 2.5 and "Start" shows from 0.5 to

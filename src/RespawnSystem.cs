@@ -93,8 +93,8 @@ public class RespawnSystem : MonoBehaviour
         float rotY = target.transform.eulerAngles.y;
         // Needs at least one cube. Otherwise GetClosestCube returns null and this line throws.
         target.position = GetClosestCube(CubesList).position;
-        target.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-        target.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
+        target.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        target.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
         target.transform.rotation = Quaternion.Euler(0, rotY, 0);
 
         isRespawn = true;
@@ -106,8 +106,8 @@ public class RespawnSystem : MonoBehaviour
     public void WaterRespawn()
     {
             target.position = GetClosestCube(CubesList).position;
-            target.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-            target.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
+            target.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            target.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
     }
         Transform GetClosestCube(List<Transform> cubes)
         {

@@ -112,8 +112,8 @@ public class RubJobStartingMarker : MonoBehaviour
         Rub.transform.position = ctr;
         Rub.transform.rotation = Quaternion.identity;
         // Clears leftover motion so the truck does not keep momentum from its last run.
-        Rub.GetComponent<Rigidbody>().velocity = new Vector3(0, 0f, 0f);
-        Rub.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0f, 0f);
+        Rub.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Rub.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
         RubUI.SetActive(false);
 
         // The hidden car is moved to the spawn point, so ReturnOldCar brings it back there.

@@ -24,7 +24,7 @@ public class RubMarkers : MonoBehaviour
         // Setting timeScale to 0 and back to 1 in the same call leaves time running normally.
         if (rub.velocity.magnitude <= 20)
         {
-            rub.velocity = new Vector3(0, 0, 0);
+            rub.velocity = Vector3.zero;
             Time.timeScale = 0;
             AnimationCanvas.SetActive(true);
             animator.SetTrigger("OnMarkerEnter");
@@ -39,7 +39,7 @@ public class RubMarkers : MonoBehaviour
         sure += Time.deltaTime;  
         if (sure <= 3)
         {
-            rub.velocity = new Vector3(0, 0, 0);
+            rub.velocity = Vector3.zero;
 
         }
         else if (sure > 3)

@@ -65,7 +65,7 @@ public class StartingMarker : MonoBehaviour
         otobus.transform.position = SpawnPoint.transform.position;
         // Fixed spawn orientation for the bus.
         otobus.transform.rotation = Quaternion.Euler(-0.758f, -96.536f, 4.985f);
-        otobus.GetComponent<Rigidbody>().velocity = new Vector3(0, 0f, 0f);
+        otobus.GetComponent<Rigidbody>().velocity = Vector3.zero;
         JobSelectionUI.SetActive(false);
 
     }
